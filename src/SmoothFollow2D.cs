@@ -1,0 +1,34 @@
+using UnityEngine;
+ 
+public class SmoothFollow2D : MonoBehaviour 
+{
+	
+	public Transform target;
+	public float smoothTime = 0.3F;
+	
+	private Transform thisTransform;
+    private Vector2 velocity;
+	
+	
+	public void Start() 
+	
+	{
+		thisTransform = transform;
+	}
+	
+	public void Update() 
+	
+	{
+		// X and y are damped separately. Each keeps its own velocity between frames, and z is left
+		// unchanged.
+		float newX = Mathf.SmoothDamp(thisTransform.position.x, target.position.x, ref velocity.x, smoothTime);
+		Vector3 position = thisTransform.position;
+		position.x = newX;
+		thisTransform.position = position;
+		
+		float newY = Mathf.SmoothDamp(thisTransform.position.y, target.position.y, ref velocity.y, smoothTime);
+		position = thisTransform.position;
+		position.y = newY;
+		thisTransform.position = position;
+	}
+}

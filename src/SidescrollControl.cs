@@ -612,6 +612,12 @@ public void AddCredit()
 	creditTimer =2;
 	creditsToAdd ++;
 }
+
+public void AddPower()
+{
+	// A boss kill gives back the 10 power that a hit takes.
+	Power += 10;
+}
 	
 		
 		

@@ -14,11 +14,11 @@ this.speed = 8;
 	public virtual void Update()
 	{
 ((Component)((Component)this).transform).rigidbody.velocity = (Vector3) (((Component)this).transform.forward * this.speed);
-if(!(Mathf.Abs(((Transform) ((Component)this).transform as Transform).position.x) >= -25))
+if(!(Mathf.Abs(((Transform) ((Component)this).transform as Transform).position.x) <= 25))
 {
 Object.Destroy(((Component)this).gameObject);
 }
-if(!(Mathf.Abs(((Transform) ((Component)this).transform as Transform).position.y) >= -30))
+if(!(Mathf.Abs(((Transform) ((Component)this).transform as Transform).position.y) <= 30))
 {
 Object.Destroy(((Component)this).gameObject);
 }

@@ -47,7 +47,7 @@ public class Pickup : MonoBehaviour {
                 transform.rotation = rot;
             }
         
-            if(transform.position.y > 25)
+            if(transform.position.y < -25)
     			Destroy(gameObject);
         }
         

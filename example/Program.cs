@@ -66,7 +66,7 @@ public static class Program
 		foreach (GameObject g in Host.Scene().Where(g => g.active && g.guiTexture != null))
 		{
 			Vector3 at = g.transform.position, size = g.transform.localScale;
-			Console.WriteLine("pad " + g.name + " at " + at.x * Screen.width + "," + at.y * Screen.height + " size " + size.x * Screen.width + "x" + size.y * Screen.height);
+			Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "pad {0} at {1:0},{2:0} size {3:0}x{4:0}", g.name, at.x * Screen.width, at.y * Screen.height, size.x * Screen.width, size.y * Screen.height));
 		}
 		Console.WriteLine("level " + Application.loadedLevel + " " + Application.loadedLevelName);
 		Console.WriteLine("Health " + SidescrollControl.Health + ", PlayerScore " + SidescrollControl.PlayerScore + ", Credits " + PlayerPrefs.GetInt("Credits"));

@@ -274,6 +274,7 @@ public static class Scenes
 		BossSystem bosses = Make("BossSystem", setup).AddComponent<BossSystem>();
 		bosses.Bosses = new[] { boss };
 		bosses.countdownTime = 120;
+		bosses.canSpawn = false;
 		bosses.Alert = Art("Alert");
 
 		Make("Starfield").AddComponent<Starfield>().Star = star.transform;

@@ -224,9 +224,10 @@ namespace UnityEngine
 				object result = method.Invoke(b, method.GetParameters().Length == 1 ? new[] { value } : null);
 				if (result is IEnumerator steps) StartRoutine(b, steps);
 			}
-			catch (TargetInvocationException e)
+			catch (Exception e)
 			{
-				Debug.LogError(b.GetType().Name + "." + name + ": " + e.InnerException.GetType().Name + ": " + e.InnerException.Message + " " + e.InnerException.StackTrace.Split('\n')[0].Trim());
+				Exception cause = e.InnerException ?? e;
+				Debug.LogError(b.GetType().Name + "." + name + ": " + cause.GetType().Name + ": " + cause.Message + " " + (cause.StackTrace ?? "").Split('\n')[0].Trim());
 			}
 			return true;
 		}
@@ -274,7 +275,7 @@ namespace UnityEngine
 			{
 				for (Type t = pair.Key.GetType(); t != typeof(Component); t = t.BaseType)
 				{
-					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Where(f => (f.Attributes & FieldAttributes.NotSerialized) == 0))
+					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Where(f => !f.IsDefined(typeof(NonSerializedAttribute), false)))
 						f.SetValue(pair.Value, Remap(f.GetValue(pair.Key), map));
 				}
 			}

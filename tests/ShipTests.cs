@@ -12,6 +12,7 @@ public class ShipTests : Play
 		Load(1);
 		Host.Key("d");
 		Seconds(1);
+		Assert.Equal("GameStart", Camera.main.animation.clip);
 		Assert.Equal(0, Ship.transform.position.x);
 		Seconds(2);
 		Assert.InRange(Ship.transform.position.x, 3.5f, 4.5f);

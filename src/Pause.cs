@@ -143,6 +143,17 @@ public class Pause : MonoBehaviour
 			}
 			if (UnityEngine.GUI.Button(new Rect(UnityEngine.Screen.width - 90, 10, 80, 40), "QUIT"))
 			{
+				// Quit restores the same statics as replay, which outlive the level load, but makes
+				// no player, since the menu is loaded.
+				Pause.Activated = false;
+				EnemySpawner.Reset = false;
+				EnemySpawner.spawnRate = 5;
+				EnemySpawner.Difficulty = 1;
+				EnemySpawner.Timer = 0;
+				EnemySpawner.GameTimer = 0;
+				SidescrollControl.PlayerScore = 0;
+				SidescrollControl.Health = 100;
+				EnemySpawner.Locked = false;
 				UnityEngine.Application.LoadLevel(0);
 			}
 		}

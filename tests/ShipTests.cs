@@ -131,6 +131,10 @@ public class ShipTests : Play
 		Assert.True(Drew("Label (300,220 200x50) High Score:" + score));
 		Host.Click(750, 450);
 		Assert.Equal("Menu", Application.loadedLevelName);
+		StartGame();
+		Assert.False(Drew("GAME OVER"));
+		Assert.NotNull(Ship);
+		Assert.Equal(100, SidescrollControl.Health);
 	}
 
 	[Fact]

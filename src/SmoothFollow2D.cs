@@ -19,6 +19,16 @@ public class SmoothFollow2D : MonoBehaviour
 	public void Update() 
 	
 	{
+		// A destroyed target is replaced by the ship tagged Player, such as the one REPLAY makes;
+		// with no ship (game over) the camera stays.
+		if (!target)
+		{
+			GameObject player = GameObject.FindWithTag("Player");
+			if (!player)
+				return;
+			target = player.transform;
+		}
+		
 		// X and y are damped separately. Each keeps its own velocity between frames, and z is left
 		// unchanged.
 		float newX = Mathf.SmoothDamp(thisTransform.position.x, target.position.x, ref velocity.x, smoothTime);

@@ -89,6 +89,13 @@ public class EffectTests : Play
 		Host.Key("d");
 		Seconds(2);
 		Assert.True(Camera.main.transform.position.x > 3);
+		SidescrollControl.Health = 0;
+		Host.Frames(2);
+		Host.Click(400, 190);
+		Host.Key("d");
+		Host.Key("a");
+		Seconds(4);
+		Assert.True(Camera.main.transform.position.x < -3);
 		ShatterTool shatter = Get<ShatterTool>("Wreck");
 		Assert.Equal(new Vector3(2, 8, 0), shatter.point);
 		Assert.True(shatter.asked > 300);

@@ -68,4 +68,9 @@ public class Pickup : MonoBehaviour {
             Destroy(gameObject);
         }
     }
+    
+    // A solid pickup, such as the health pickup, is taken by a collision in the same steps.
+    IEnumerator OnCollisionEnter (Collision collision) {
+        return OnTriggerEnter(collision.collider);
+    }
 }

@@ -25,6 +25,7 @@ namespace UnityEngine
 		internal Collision(GameObject other) { gameObject = other; }
 		public GameObject gameObject { get; private set; }
 		public Transform transform { get { return gameObject.transform; } }
+		public Collider collider { get { return gameObject.collider; } }
 	}
 
 	public class AudioSource : Behaviour

@@ -182,8 +182,8 @@ public void Update ()
 	
 	
 	// Credits picked up within the 2-second window are only shown. Once it runs out they are added
-	// to the total and history, saved, and cleared, so later frames add zero. Example: pickups at
-	// 0s and 1s commit 2 credits at 3s.
+	// to the saved total (interest paid meanwhile counts) and history, saved, and cleared, so later
+	// frames add zero. Example: pickups at 0s and 1s commit 2 credits at 3s.
 	if(creditTimer > 0)
 	{
 	creditTimer-= Time.deltaTime;
@@ -194,7 +194,7 @@ CreditGui.text = creditsToAdd + "@";
 	
 	{
 	CreditGui.active = false;
-	totalCredits += creditsToAdd;
+	totalCredits = PlayerPrefs.GetInt("Credits") + creditsToAdd;
 	PlayerPrefs.SetInt("Credits", totalCredits);
 	
 	earnedMoney += creditsToAdd;

@@ -191,7 +191,11 @@ public class ShipTests : Play
 	[Fact]
 	public void Job13_Credits()
 	{
+		PlayerPrefs.SetInt("Credits", 10000);
+		PlayerPrefs.SetInt("BankTimer", 1799);
+		Load(0);
 		SidescrollControl ship = StartGame();
+		Assert.Equal(10025, PlayerPrefs.GetInt("Credits"));
 		GameObject credit = Get<EnemySpawner>("LevelSetup").Enemy1.GetComponent<EnemySettings>().Credit;
 		GameObject first = Spawn(credit, 3, 4);
 		Seconds(0.9f);
@@ -205,9 +209,9 @@ public class ShipTests : Play
 		Seconds(1);
 		Host.Contact(Spawn(credit, 0, 1), Ship);
 		Seconds(1.5f);
-		Assert.Equal(0, PlayerPrefs.GetInt("Credits"));
+		Assert.Equal(10025, PlayerPrefs.GetInt("Credits"));
 		Seconds(0.6f);
-		Assert.Equal(2, PlayerPrefs.GetInt("Credits"));
+		Assert.Equal(10027, PlayerPrefs.GetInt("Credits"));
 		Assert.Equal(2, PlayerPrefs.GetInt("CreditHistory"));
 	}
 

@@ -68,6 +68,10 @@ public static class Program
 			Vector3 at = g.transform.position, size = g.transform.localScale;
 			Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "pad {0} at {1:0},{2:0} size {3:0}x{4:0}", g.name, at.x * Screen.width, at.y * Screen.height, size.x * Screen.width, size.y * Screen.height));
 		}
+		foreach (GameObject g in Host.Scene().Where(g => g.active && g.rigidbody != null))
+		{
+			Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "body {0} at {1:0.00},{2:0.00}", g.name, g.transform.position.x, g.transform.position.y));
+		}
 		Console.WriteLine("level " + Application.loadedLevel + " " + Application.loadedLevelName);
 		Console.WriteLine("Health " + SidescrollControl.Health + ", PlayerScore " + SidescrollControl.PlayerScore + ", Credits " + PlayerPrefs.GetInt("Credits"));
 	}

@@ -76,7 +76,7 @@ public static class Scenes
 		store.levelToLoad = "Store";
 		store.Button = Press("StoreButton", 0.5f, 0.12f, 0.3f, 0.12f);
 		Pad("Button", 0.1f, 0.9f, 0.1f, 0.1f).AddComponent<Button>();
-		Make("BankTimer").AddComponent<Interest>();
+		if (GameObject.Find("BankTimer") == null) Make("BankTimer").AddComponent<Interest>();
 		GameObject count = Make("CreditCount");
 		count.AddComponent<LiveCreditCheck>().Text = count.AddComponent<GUIText>();
 	}
@@ -127,6 +127,7 @@ public static class Scenes
 			e.AddComponent<AudioSource>();
 			EnemySettings settings = e.AddComponent<EnemySettings>();
 			settings.Firepoint = Make("Firepoint", e, 0, -1).transform;
+			settings.Firepoint.rotation = Quaternion.LookRotation(-Vector3.up, Vector3.forward);
 			settings.EnemyBullet = enemyBullet.transform;
 			settings.Explosion = explosion.transform;
 			settings.Scrap = scrap.transform;
@@ -334,10 +335,10 @@ public static class Scenes
 				item.AddComponent<AudioSource>();
 				shops[i] = item.AddComponent<Shop>();
 				shops[i].itemToBuy = Items[p][i];
-				shops[i].Check = Pad("Check", 0.25f + 0.25f * i, 0.4f, 0.05f, 0.05f, item);
+				// Only the one-time upgrades (pages 1 to 3) show a check; Shop manages no other.
+				if (p > 0) shops[i].Check = Pad("Check", 0.25f + 0.25f * i, 0.4f, 0.05f, 0.05f, item);
 			}
 			store.Pages[p].SetActiveRecursively(p == 0);
-			foreach (Shop shop in shops) shop.Check.active = false;
 		}
 		GameObject count = Make("CreditCount");
 		count.AddComponent<LiveCreditCheck>().Text = count.AddComponent<GUIText>();
@@ -349,6 +350,6 @@ public static class Scenes
 		bank.currentMoneyGUI = Make("Current", bankView).AddComponent<GUIText>();
 		LevelLoad back = Make("MenuLoader").AddComponent<LevelLoad>();
 		back.levelToLoad = "Menu";
-		back.Button = Press("Back", 0.5f, 0.1f, 0.2f, 0.12f);
+		back.Button = Press("Back", 0.1f, 0.1f, 0.2f, 0.12f);
 	}
 }

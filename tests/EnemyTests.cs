@@ -162,11 +162,14 @@ public class EnemyTests : Play
 		Assert.Equal(score + 1, SidescrollControl.PlayerScore);
 		Assert.Equal(1, Count("Explosion(Clone)"));
 		Assert.Equal(1, Count("Scrap(Clone)"));
-		GameObject sideways = Spawn(EnemyShot, 24.9f, 0), down = Spawn(EnemyShot, 0, -29.9f);
+		GameObject sideways = Spawn(EnemyShot, 24.9f, 0);
 		sideways.transform.rotation = Quaternion.LookRotation(Vector3.right, Vector3.up);
-		down.transform.rotation = Quaternion.LookRotation(-Vector3.up, Vector3.forward);
-		Host.Frames(3);
-		Assert.True(sideways == null && down == null);
+		Spawn(Spawner.Enemy4, 0, 10);
+		Seconds(2.1f);
+		GameObject down = Find("EnemyBullet(Clone)");
+		Assert.True(sideways == null && down.rigidbody.velocity.y < -7);
+		Seconds(5.5f);
+		Assert.True(down == null);
 	}
 
 	[Fact]

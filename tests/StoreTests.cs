@@ -31,6 +31,9 @@ public class StoreTests : Play
 		Assert.Equal(0, PlayerPrefs.GetInt("BlueLevel3Super"));
 		Assert.Equal(4000, PlayerPrefs.GetInt("Credits"));
 		Assert.False(Checked("BlueLevel3Super"));
+		Host.Click(48, 240);
+		Host.Click(48, 240);
+		Assert.DoesNotContain(Host.Scene(), g => g.name == "Check" && g.active);
 	}
 
 	[Theory]
@@ -66,10 +69,12 @@ public class StoreTests : Play
 		PlayerPrefs.SetInt("CreditHistory", 12000);
 		PlayerPrefs.SetInt("SpentCredits", 2000);
 		PlayerPrefs.SetInt("BankTimer", 1799);
+		Load(0);
 		Load(3);
 		Host.Frame();
 		Assert.Equal("12000@ 0@ 2000@ 10000@", Get<GUIText>("Earned").text + " " + Get<GUIText>("Interest").text + " " + Get<GUIText>("Spent").text + " " + Get<GUIText>("Current").text);
 		Load(0);
+		Assert.Equal(1, Count("BankTimer"));
 		Seconds(1.1f);
 		Assert.Equal(10025, PlayerPrefs.GetInt("Credits"));
 		Assert.Equal(25, PlayerPrefs.GetInt("InterestCredits"));

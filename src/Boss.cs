@@ -77,12 +77,15 @@ Object.Instantiate(this.Explosion, ((Component)this).transform.position, Quatern
 Object.Instantiate(this.Scrap, ((Component)this).transform.position, Quaternion.identity);
 Object.Instantiate(this.Scrap, ((Component)this).transform.position, Quaternion.identity);
 }
-// Needs an object named LevelSetup and one tagged Player, or Find returns null and the broadcast
-// throws.
+// Needs an object named LevelSetup, or Find returns null and the broadcast throws. A player that is
+// gone, as at game over, gets no power.
 GameObject levelSetup = GameObject.Find("LevelSetup");
 levelSetup.BroadcastMessage("StartUp");
 SidescrollControl.PlayerScore = (int) (SidescrollControl.PlayerScore + Value);
+if(GameObject.FindGameObjectWithTag("Player") != null)
+{
 GameObject.FindGameObjectWithTag("Player").BroadcastMessage("AddPower");
+}
 Object.Destroy(((Component)this).gameObject);
 }
 }

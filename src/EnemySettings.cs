@@ -106,8 +106,11 @@ this.canShoot = false;
 // time.
 if(this.Aimer)
 {
-// Requires an object tagged Player. It is looked up every frame.
+// The player is looked up every frame. While there is none, as at game over, it neither aims nor
+// shoots.
 GameObject player = GameObject.FindWithTag("Player");
+if(player != null)
+{
 // The player's forward direction serves as the turret's up vector in LookRotation.
 Vector3 targetPos = ((Transform) player.transform as Transform).TransformDirection(Vector3.forward);
 Vector3 targetDir = ((Transform) player.transform as Transform).position - ((Transform) this.turret as Transform).position;
@@ -129,6 +132,7 @@ Transform bullet = (Transform) Object.Instantiate(this.EnemyBullet, ((Transform)
 ((Component)bullet).transform.LookAt(player.transform);
 this.canShoot = false;
 ((Component)this).audio.Play();
+}
 }
 }
 if(!(((Transform) ((Component)this).transform as Transform).position.x >= -5))

@@ -48,8 +48,9 @@ public class Mine : MonoBehaviour {
 			field.renderer.material.SetColor("_TintColor", Color1);
 		}
 		
-		// Player is looked up once in Start, so a player object missing at that point makes this
-		// line throw every frame.
+		// Player is looked up once in Start. Once it is gone, as at game over, the mine stops homing
+		// and the reset below still removes it.
+		if(Player){
 		Distance = Vector3.Distance(transform.position, Player.transform.position);
 		
 		//if close to player, home in on player
@@ -71,6 +72,7 @@ public class Mine : MonoBehaviour {
         	var pos_y = transform.position;
         	pos_y.y = y;
         	transform.position = pos_y;
+		}
 		}
 
 		// A reset also removes the mine and still awards its Value.

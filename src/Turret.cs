@@ -25,11 +25,13 @@ public class Turret : MonoBehaviour {
 	
 	void Update () {
 		// The player is looked up every frame, and the turret turns to face it before any
-		// shooting.
+		// shooting. While there is none, as at game over, it neither turns nor shoots.
 		target = GameObject.FindWithTag("Player");
+		if(target){
 		Vector3 targetDir = target.transform.TransformDirection(Vector3.forward);
 		Vector3 targetPos = target.transform.position - transform.position;
 		transform.rotation = Quaternion.LookRotation(targetPos, targetDir);
+		}
 		
 		// Delay counts down first; the fire timer starts only after Delay goes below zero.
 		if(Delay >= 0)
@@ -42,7 +44,7 @@ public class Turret : MonoBehaviour {
 		{
 			// The turret fires only below y 14, so it stays quiet while entering from the top;
 			// Timer keeps running until then.
-			if(transform.position.y < 14)
+			if(transform.position.y < 14 && target)
 			{
 				Timer = 0;
 				Shoot();

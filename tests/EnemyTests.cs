@@ -133,6 +133,12 @@ public class EnemyTests : Play
 		Host.Contact(Spawn(ship.Rockets.GetComponent<RocketSpawner>().rocket, 0, 9), second);
 		Host.Frame();
 		Assert.True(second == null);
+		SidescrollControl.Health = 0;
+		Host.Frame();
+		score = SidescrollControl.PlayerScore;
+		Seconds(3.1f);
+		Assert.Equal(score + 1000, SidescrollControl.PlayerScore);
+		Assert.Equal(0, Count("Boss(Clone)"));
 		Assert.Empty(Host.Errors);
 	}
 
@@ -170,6 +176,12 @@ public class EnemyTests : Play
 		Assert.True(sideways == null && down.rigidbody.velocity.y < -7);
 		Seconds(5.5f);
 		Assert.True(down == null);
+		SidescrollControl.Health = 0;
+		Host.Frame();
+		GameObject late = Spawn(Spawner.Enemy2, 0, 12);
+		Host.Frames(2);
+		Assert.True(late == null);
+		Assert.Empty(Host.Errors);
 	}
 
 	[Fact]
@@ -197,6 +209,10 @@ public class EnemyTests : Play
 		Host.Frame();
 		Assert.True(far == null);
 		Assert.Equal(0, SidescrollControl.Health);
+		GameObject late = Spawn(Spawner.Enemy3, 0, 12);
+		Host.Frames(2);
+		Assert.True(late == null);
+		Assert.Empty(Host.Errors);
 	}
 
 	[Fact]

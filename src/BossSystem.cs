@@ -46,8 +46,10 @@ public class BossSystem : MonoBehaviour {
 			// The broadcast reaches every spawner under LevelSetup, including this one, so enemies
 			// pause during the boss and the countdown stops.
 			LevelSetup.BroadcastMessage("ShutDown");
-			Instantiate(Bosses[0], new Vector3(0, 20, 0), transform.rotation);
+			Instantiate(Bosses[nextBoss % Bosses.Length], new Vector3(0, 20, 0), transform.rotation);
 			timer = 0;
+			// Restarting flickerTime shows the alert; it stays while the system is shut down.
+			flickerTime = 0;
 		}
 	}
 	

@@ -112,6 +112,7 @@ public class EnemyTests : Play
 		Seconds(1);
 		GameObject boss = Find("Boss(Clone)");
 		Assert.True(Spawner.shutDown && system.shutDown);
+		Assert.True(Drew("Alert"));
 		Seconds(4);
 		Assert.Equal(10, boss.transform.position.y);
 		Assert.Equal(-3, boss.rigidbody.velocity.x);

@@ -76,7 +76,7 @@ public static class Scenes
 		store.levelToLoad = "Store";
 		store.Button = Press("StoreButton", 0.5f, 0.12f, 0.3f, 0.12f);
 		Pad("Button", 0.1f, 0.9f, 0.1f, 0.1f).AddComponent<Button>();
-		if (GameObject.Find("BankTimer") == null) Make("BankTimer").AddComponent<Interest>();
+		Make("BankTimer").AddComponent<Interest>();
 		GameObject count = Make("CreditCount");
 		count.AddComponent<LiveCreditCheck>().Text = count.AddComponent<GUIText>();
 	}

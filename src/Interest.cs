@@ -9,6 +9,7 @@ using UnityEngine;
 	public float timer;
 	public int Credits;
 	public int interestMoney;
+	public static Interest kept;
 	public Interest()
 	{
 }
@@ -18,7 +19,14 @@ using UnityEngine;
 }
 public virtual void Awake()
 {
-// Survives scene loads so the half-hour timer keeps running.
+// Survives scene loads so the half-hour timer keeps running. The copy that a later load of its
+// scene makes removes itself, so interest is paid once.
+if(Interest.kept)
+{
+Object.Destroy(((Component)this).gameObject);
+return;
+}
+Interest.kept = this;
 Object.DontDestroyOnLoad(((Component)((Component)this).transform).gameObject);
 this.timer = PlayerPrefs.GetInt("BankTimer");
 // Timer is saved each second as whole seconds, so a restart resumes within a couple of seconds of

@@ -20,7 +20,7 @@ public class Store : MonoBehaviour
 	public virtual void Update()
 	{
 		// A page changes only on a click. Which page is visible at start depends on the scene
-		// setup.
+		// setup. A click that cannot move the page is dropped, so it does not act later.
 		if (this.leftButton.clicked && this.currentPage > 0)
 		{
 			this.leftButton.clicked = false;
@@ -33,6 +33,7 @@ public class Store : MonoBehaviour
 			this.currentPage++;
 			this.UpdatePage();
 		}
+		this.leftButton.clicked = this.rightButton.clicked = false;
 	}
 
 	/// <summary>

@@ -18,7 +18,10 @@ public class StoreTests : Play
 		Assert.Equal(1, Find("Rockets").audio.plays);
 		Host.Click(48, 240);
 		Assert.Equal(0, Get<Store>("Store").currentPage);
-		for (int i = 0; i < 4; i++) Host.Click(752, 240);
+		for (int i = 0; i < 3; i++) Host.Click(752, 240);
+		Host.Touch(752, 240);
+		Host.Frame();
+		Host.Lift();
 		Assert.Equal(3, Get<Store>("Store").currentPage);
 		GameObject[] pages = Get<Store>("Store").Pages;
 		Assert.True(pages[3].active && !pages[0].active && !pages[2].active);
@@ -27,6 +30,8 @@ public class StoreTests : Play
 		Host.Click(200, 240);
 		Assert.Equal(4000, PlayerPrefs.GetInt("Credits"));
 		Host.Click(48, 240);
+		Host.Frame();
+		Assert.Equal(2, Get<Store>("Store").currentPage);
 		Host.Click(200, 240);
 		Assert.Equal(0, PlayerPrefs.GetInt("BlueLevel3Super"));
 		Assert.Equal(4000, PlayerPrefs.GetInt("Credits"));

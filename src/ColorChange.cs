@@ -23,7 +23,7 @@ public class ColorChange : MonoBehaviour {
 		}
 		else{
 			PlayerPrefs.SetInt("Data", 1);
-			ShipColor.r = 0.73f;
+			ShipColor.r = 0.75f;
 			ShipColor.g = 0.8f;
 			ShipColor.b = 0.77f;
 			ShipColor.a = 255;
@@ -47,7 +47,7 @@ public class ColorChange : MonoBehaviour {
             	ShipColor.a = 255;
             }
             else{
-            	ShipColor.r = 0.73f;
+            	ShipColor.r = 0.75f;
 				ShipColor.g = 0.8f;
 				ShipColor.b = 0.77f;
 				ShipColor.a = 255;

@@ -83,6 +83,7 @@ public virtual void OnTriggerEnter(Collider collision)
 if(((GameObject) ((Component)collision).transform.gameObject as GameObject).tag == "EnemyBullet" || ((GameObject) ((Component)collision).transform.gameObject as GameObject).tag == "Enemy")
 {
 this.Health--;
+this.resetTime = true;
 }
 if(((GameObject) ((Component)collision).transform.gameObject as GameObject).tag == "Mine")
 {

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 public class RocketSpawner : MonoBehaviour {
 
@@ -12,18 +13,18 @@ public class RocketSpawner : MonoBehaviour {
 		enemies = GameObject.FindGameObjectsWithTag("Enemy");
 		if(hasSpawned == false)
 		{
-			Spawn();
+			StartCoroutine(Spawn());
 			hasSpawned = true;
 		}
 	}
 	
-	//spawn one rocket for each enemy
-	public void Spawn ()
+	//spawn one rocket for each enemy, 0.2 s apart
+	public IEnumerator Spawn ()
 	{
 		for(int i = 0; i < enemies.Length; i++)
 		{
 			Instantiate(rocket, transform.position, Quaternion.identity);
-			new WaitForSeconds(0.2f);
+			yield return new WaitForSeconds(0.2f);
 		}
 		
 		// With no enemies the spawner removes itself straight away.

@@ -471,7 +471,8 @@ CreditGui.text = creditsToAdd + "@";
 		}
 		}
 		
-	// The death ray lasts 5 seconds. A new one can start only after the previous one ends.
+	// The death ray lasts 5 seconds. A new one can start only after the previous one ends; a press
+	// while one is on is dropped.
 	if(((GUIButton)(DeathRayButton.GetComponent(typeof(GUIButton)))).clicked)
 	{
 		if(DeathRayAmmo>=1)
@@ -484,9 +485,12 @@ CreditGui.text = creditsToAdd + "@";
 		PlayerPrefs.SetInt("DeathRays", DeathRayAmmo);
 		
 		}
+		else
+		((GUIButton)(DeathRayButton.GetComponent(typeof(GUIButton)))).clicked = false;
 		}
 	
-	// A new shield starts with 5 health and can only be raised when none is active.
+	// A new shield starts with 5 health and can only be raised when none is active; a press while
+	// one is up is dropped.
 	if(((GUIButton)(ShieldButton.GetComponent(typeof(GUIButton)))).clicked)
 	{
 	if(ShieldAmmo>=1)
@@ -500,6 +504,8 @@ CreditGui.text = creditsToAdd + "@";
 		PlayerPrefs.SetInt("Shields", ShieldAmmo);
 
 		}
+		else
+		((GUIButton)(ShieldButton.GetComponent(typeof(GUIButton)))).clicked = false;
 		}
 }
 

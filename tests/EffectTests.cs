@@ -50,16 +50,16 @@ public class EffectTests : Play
 		GameObject near = Spawn(Fighter, 1, 5);
 		int enemies = GameObject.FindGameObjectsWithTag("Enemy").Length;
 		Spawn(ship.Rockets, 0, 2);
-		Host.Frames(2);
+		Seconds(0.45f);
 		GameObject[] rockets = Host.Scene().Where(g => g.name == "Rocket(Clone)").ToArray();
 		Assert.Equal(enemies, rockets.Length);
 		Assert.All(rockets, r => Assert.Same(near, r.GetComponent<LockOnMissile>().target));
-		Seconds(0.6f);
+		Seconds(0.3f);
 		Assert.Equal(Quaternion.identity, rockets[0].transform.rotation);
 		Assert.True(Drew("Lock"));
-		Seconds(0.3f);
+		Seconds(0.2f);
 		Assert.NotEqual(Quaternion.identity, rockets[0].transform.rotation);
-		Seconds(4.2f);
+		Seconds(4.5f);
 		Assert.True(rockets.All(r => r == null));
 		Assert.Equal(enemies, Count("Explosion(Clone)"));
 	}

@@ -72,7 +72,7 @@ public class MenuTests : Play
 		Load(1);
 		Assert.Equal(1, PlayerPrefs.GetInt("Data"));
 		Assert.Equal(0.75f, PlayerPrefs.GetFloat("ColorR"));
-		Assert.Equal(0.73f, Find("Ship").renderer.material.color.r);
+		Assert.Equal(0.75f, Find("Ship").renderer.material.color.r);
 		PlayerPrefs.SetFloat("ColorR", 0.5f);
 		PlayerPrefs.SetInt("PlayerModel", 2);
 		Load(1);

@@ -82,9 +82,10 @@ Object.Instantiate(this.Scrap, ((Component)this).transform.position, Quaternion.
 GameObject levelSetup = GameObject.Find("LevelSetup");
 levelSetup.BroadcastMessage("StartUp");
 SidescrollControl.PlayerScore = (int) (SidescrollControl.PlayerScore + Value);
-if(GameObject.FindGameObjectWithTag("Player") != null)
+GameObject player = GameObject.FindGameObjectWithTag("Player");
+if(player != null)
 {
-GameObject.FindGameObjectWithTag("Player").BroadcastMessage("AddPower");
+player.BroadcastMessage("AddPower");
 }
 Object.Destroy(((Component)this).gameObject);
 }
